@@ -191,6 +191,11 @@ namespace Rendezesek
             TimerTick_value_help.Text = "0.1";
             this.Controls.Add(TimerTick_value_help);
 
+            #region Create timer
+            timer = new System.Windows.Forms.Timer();
+            timer.Tick += new EventHandler(this.timer_Tick);
+            #endregion
+
             // This is set after the value label exists, so the first ValueChanged can write to it
             // and set the timer interval.
             timerValue.Value = 1;
@@ -227,11 +232,6 @@ namespace Rendezesek
             chosenLabel.BorderStyle = BorderStyle.FixedSingle;
             this.Controls.Add(chosenLabel);
             chosenLabel.Visible = false;
-            #endregion
-
-            #region Create timer
-            timer = new System.Windows.Forms.Timer();
-            timer.Tick += new EventHandler(this.timer_Tick);
             #endregion
 
             // The bitmap is recreated for the current window size, which GenerateLabels has

@@ -301,6 +301,10 @@ namespace Rendezesek
             TimerTick_value_help.Text = "0.1";
             this.Controls.Add(TimerTick_value_help);
 
+            //Időzítő létrehozása
+            timer = new System.Windows.Forms.Timer();
+            timer.Tick += new EventHandler(timer_Tick);
+
             timerValue.Value = 1;
 
             //Időzített lejátszás indításához felhasznált gomb
@@ -324,10 +328,6 @@ namespace Rendezesek
             TimerControlStop_button.Visible = false;
             this.Controls.Add(TimerControlStop_button);
             TimerControlStop_button.Click += new EventHandler(TimerControlStop_button_Click);
-
-            //Időzítő létrehozása
-            timer = new System.Windows.Forms.Timer();
-            timer.Tick += new EventHandler(timer_Tick);
 
             //Szélmint eljárás színeinek átvétele
             chosenColor = parent.selectedColor1;

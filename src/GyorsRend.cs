@@ -292,9 +292,11 @@ namespace Rendezesek
             TimerTick_value_help.BackColor = Color.Transparent;
             TimerTick_value_help.Text = "0.1";
             this.Controls.Add(TimerTick_value_help);
-            // The timer field is created further below. Whether this assignment raises
-            // ValueChanged decides whether the handler finds it set, so keep this order in mind
-            // when moving lines.
+            // The timer is created first, because this assignment may raise ValueChanged, whose
+            // handler sets the timer's interval.
+            timer = new Timer();
+            timer.Tick += new EventHandler(timer_Tick);
+
             this.timerValue.Value = 1;
 
             timedStart_button = new Button();
@@ -378,8 +380,6 @@ namespace Rendezesek
             this.Controls.Add(tooShort_help);
             tooShort_help.Visible = false;
 
-            timer = new Timer();
-            timer.Tick += new EventHandler(timer_Tick);
             this.flashingTimer = new Timer();
             this.flashingTimer.Interval = 1200;
             flashingTimer.Tick += new EventHandler(flashingTimer_Tick);

@@ -148,7 +148,7 @@ namespace Rendezesek
         public void InitializeBitmap(ref Bitmap bitmap, Form form)
         {
             bitmap = new Bitmap(form.ClientRectangle.Width, form.ClientRectangle.Height,
-                System.Drawing.Imaging.PixelFormat.Format24bppRgb);
+                System.Drawing.Imaging.PixelFormat.Format32bppRgb);
             Graphics g = Graphics.FromImage(bitmap);Pen myPen = new Pen(Color.LightGray);
 
             for (int i = 0; i < bitmap.Width; i++)

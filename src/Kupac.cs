@@ -192,6 +192,9 @@ namespace Rendezesek
             TimerTick_value_help.Text = "0.1";
             this.Controls.Add(TimerTick_value_help);
 
+            timer = new Timer();
+            timer.Tick += new EventHandler(timer_Tick);
+
             timerValue.Value = 1;
 
             timedStart_button = new Button();
@@ -284,9 +287,6 @@ namespace Rendezesek
 
             // The sorter already exists here, because RefreshLabels reads its lower index.
             RefreshLabels();
-
-            timer = new Timer();
-            timer.Tick += new EventHandler(timer_Tick);
 
             // Drawn last because the menu lines are positioned from the controls created above.
             DrawMenuLine();

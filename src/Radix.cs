@@ -319,6 +319,11 @@ namespace Rendezesek
             this.TimerTick_value_help.Text = "0.1";
             this.Controls.Add(TimerTick_value_help);
 
+            // The interval is set from the trackbar only when timed play starts or when the
+            // trackbar moves.
+            this.timer = new System.Windows.Forms.Timer();
+            this.timer.Tick += new EventHandler(timer_Tick);
+
             // This sets the interval label to "0.1" for the lowest speed step.
             this.timerValue.Value = 1;
 
@@ -402,11 +407,6 @@ namespace Rendezesek
             this.Round_label.BorderStyle = BorderStyle.FixedSingle;
             this.Round_label.BackColor = Color.Transparent;
             this.Controls.Add(Round_label);
-
-            // The interval is set from the trackbar only when timed play starts or when the
-            // trackbar moves.
-            this.timer = new System.Windows.Forms.Timer();
-            this.timer.Tick += new EventHandler(timer_Tick);
 
             // The window size is fixed to fit the grid. The arrow for row index 0 of the main list
             // is drawn on the bitmap before the first paint.

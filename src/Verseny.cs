@@ -217,6 +217,9 @@ namespace Rendezesek
             TimerTick_value_help.Text = "0.1";
             Controls.Add(TimerTick_value_help);
 
+            timer = new Timer();
+            timer.Tick += new EventHandler(timer_Tick);
+
             timerValue.Value = 1;//legyen a legelső értéke a trackbarnak a 0.1
 
 
@@ -247,9 +250,6 @@ namespace Rendezesek
             Result_helper.BackColor = Color.Transparent;
             Result_helper.Text = "Eredmény:";
             Controls.Add(Result_helper);
-
-            timer = new Timer();
-            timer.Tick += new EventHandler(timer_Tick);
 
             DrawMenuLine();
 
