@@ -480,7 +480,7 @@ namespace Rendezesek
                         this.UserInput[i * len + l].Size = this.ElementListDisplay[i * len + l].Size;
                         this.UserInput[i * len + l].Minimum = 0;
                         this.UserInput[i * len + l].Maximum = 1;
-                        this.UserInput[i * len + l].Text = this.ElementList[i][l].ToString();
+                        this.UserInput[i * len + l].Value = Convert.ToDecimal(this.ElementList[i][l].ToString());
                         this.UserInput[i * len + l].Visible = false;
                         this.Controls.Add(UserInput[i * len + l]);
                     }
@@ -577,6 +577,15 @@ namespace Rendezesek
         /// <param name="e">Az argumentumok.</param>
         private void inputNum_ValueChanged(object sender, EventArgs e)
         {
+            // A typed count can differ by more than one row, so the grid goes there one row at a
+            // time.
+            if (Math.Abs(this.inputNum.Value - this.ElementList.Count) > 1)
+            {
+                decimal target = this.inputNum.Value;
+                this.inputNum.Value = this.ElementList.Count + Math.Sign(target - this.ElementList.Count);
+                this.inputNum.Value = target;
+                return;
+            }
             // Növelés
             if (this.inputNum.Value > this.ElementList.Count)
             {
@@ -613,7 +622,7 @@ namespace Rendezesek
                     this.UserInput[this.UserInput.Count - 1].Size = nud.Size;
                     this.UserInput[this.UserInput.Count - 1].Minimum = nud.Minimum;
                     this.UserInput[this.UserInput.Count - 1].Maximum = nud.Maximum;
-                    this.UserInput[this.UserInput.Count - 1].Text = this.ElementListDisplay[this.ElementListDisplay.Count - 1].Text;
+                    this.UserInput[this.UserInput.Count - 1].Value = Convert.ToDecimal(this.ElementListDisplay[this.ElementListDisplay.Count - 1].Text);
                     this.UserInput[this.UserInput.Count - 1].Visible = false;
                     this.Controls.Add(UserInput[this.UserInput.Count - 1]);
 
@@ -656,6 +665,8 @@ namespace Rendezesek
             }
 
             // Any change to the list resets the sorter, since it was built on the old list.
+            // The bitmap may have been rebuilt, so the menu lines are drawn again.
+            this.DrawMenuLine();
             this.Restart();
         }
 
@@ -666,6 +677,14 @@ namespace Rendezesek
         /// <param name="e">Az argumentumok.</param>
         private void inputLength_ValueChanged(object sender, EventArgs e)
         {
+            // Likewise one column at a time.
+            if (Math.Abs(this.inputLength.Value - this.ElementList[0].Length) > 1)
+            {
+                decimal target = this.inputLength.Value;
+                this.inputLength.Value = this.ElementList[0].Length + Math.Sign(target - this.ElementList[0].Length);
+                this.inputLength.Value = target;
+                return;
+            }
             // Növelés
             if (this.inputLength.Value > this.ElementList[0].Length)
             {
@@ -702,7 +721,7 @@ namespace Rendezesek
                     this.UserInput[ind].Size = nud.Size;
                     this.UserInput[ind].Minimum = nud.Minimum;
                     this.UserInput[ind].Maximum = nud.Maximum;
-                    this.UserInput[ind].Text = this.ElementListDisplay[ind].Text;
+                    this.UserInput[ind].Value = Convert.ToDecimal(this.ElementListDisplay[ind].Text);
                     this.UserInput[ind].Visible = false;
                     this.Controls.Add(UserInput[ind]);
 
@@ -775,6 +794,8 @@ namespace Rendezesek
                 }
             }
 
+            // The bitmap may have been rebuilt, so the menu lines are drawn again.
+            this.DrawMenuLine();
             this.Restart();
         }
 
@@ -818,18 +839,18 @@ namespace Rendezesek
             {
                 for (int j = 0; j < this.inputLength.Value; j++)
                 {
-                    // If a stopped back-to-front sort left a row only in the second list, the row
-                    // is copied back before that list is cleared, so no digits are lost.
-                    if (this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text != ""
-                        && this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text == "")
-                        this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text
-                            = this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text;
+                    // The labels show the input again, which the sorters leave unchanged, so a
+                    // new run sorts it from the start.
+                    this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text = this.ElementList[i][j].ToString();
                     this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text = "";
                     this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Visible = TorF;
                     this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].BackColor = this.backColor;
                     this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].BackColor = this.backColor;
                 }
             }
+
+            this.willSwap = this.roundEnd = false;
+            this.toModify.Clear();
 
             // indexel őknek az alaphelyzetbe hozás
             this.Up_ind_label.Text = this.Down_ind_label.Text = this.Round_label.Text = "";

@@ -14,7 +14,7 @@ namespace Rendezesek.Tests
             Ui.Click(menu, "bubbleSort_button");
             Assert.True(menu.Demonstrating);
             Ui.Click(menu, "heapSort_button");
-            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != menu).ToArray();
+            Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != menu && !f.IsDisposed).ToArray();
             Assert.Single(open);
             Assert.IsType<Buborek>(open[0]);
             open[0].Dispose();

@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Rendezesek.Tests
+{
+    public class DemonstrationTests
+    {
+        [Fact]
+        public void BubbleSortEndsSorted()
+        {
+            Buborek w = Ui.Open(p => new Buborek(p));
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ElementListDisplay"));
+            w.Dispose();
+        }
+
+        [Fact]
+        public void InsertionSortEndsSorted()
+        {
+            Beszuro w = Ui.Open(p => new Beszuro(p));
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ElementListDisplay"));
+            w.Dispose();
+        }
+
+        [Fact]
+        public void TournamentSortFillsResultSorted()
+        {
+            Verseny w = Ui.Open(p => new Verseny(p));
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ResultDisplay"));
+            w.Dispose();
+        }
+
+        [Fact]
+        public void HeapSortFillsResultSorted()
+        {
+            Kupac w = Ui.Open(p => new Kupac(p));
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ResultDisplay"));
+            w.Dispose();
+        }
+
+        [Theory]
+        [InlineData(3)]
+        [InlineData(8)]
+        public void QuickSortEndsSorted(int size)
+        {
+            GyorsRend w = Ui.Open(p => new GyorsRend(p));
+            Ui.Get<NumericUpDown>(w, "inputSize").Value = size;
+            // Ordered, with no pivot swap or insertion result still waiting to be shown.
+            Ui.StepUntil(w, () => Ui.Get<QuickSorter>(w, "quickSorter").Ordered
+                && !Ui.Get<bool>(w, "pivotSwap") && !Ui.Get<bool>(w, "tooShort"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ElementListDisplay"));
+            w.Dispose();
+        }
+
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void BucketSortShowsDatesAscending(int variant)
+        {
+            Edeny w = Ui.Open(p => new Edeny(p));
+            Ui.Get<ComboBox>(w, "whichBucket").SelectedIndex = variant;
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
+            Ui.AssertAscending(Ui.Get<List<Label>>(w, "ElementListDisplay"));
+            w.Dispose();
+        }
+
+        /// <summary>
+        /// Each variant sorts a typed grid size, and after a stop midway a new run sorts the same
+        /// input again.
+        /// </summary>
+        [Theory]
+        [InlineData(0)]
+        [InlineData(1)]
+        public void RadixSortEndsAscendingAlsoAfterStop(int variant)
+        {
+            Radix w = Ui.Open(p => new Radix(p));
+            Ui.Get<ComboBox>(w, "whichRadix").SelectedIndex = variant;
+            // Typed counts, several rows and columns away from the start.
+            Ui.Get<NumericUpDown>(w, "inputNum").Value = 12;
+            Ui.Get<NumericUpDown>(w, "inputLength").Value = 7;
+            List<string> input = new List<string>(Ui.Get<List<string>>(w, "ElementList"));
+            for (int i = 0; i < 12; i++)
+                Ui.Click(w, "NextStep_button");
+            Ui.Click(w, "UserControlStop_button");
+            Ui.StepUntil(w, () => Ui.Get<RadixSorter>(w, "radixSorter").Sorted);
+            input.Sort(StringComparer.Ordinal);
+            Assert.Equal(input, RadixRows(w));
+            w.Dispose();
+        }
+
+        static List<string> RadixRows(Radix w)
+        {
+            int bits = Ui.Get<List<string>>(w, "ElementList")[0].Length;
+            List<Label> labels = Ui.Get<List<Label>>(w, "ElementListDisplay");
+            if (labels[0].Text == "")
+                labels = Ui.Get<List<Label>>(w, "RadixBackwardsListBDisplay");
+            return Enumerable.Range(0, labels.Count / bits)
+                .Select(r => string.Concat(labels.Skip(r * bits).Take(bits).Select(l => l.Text))).ToList();
+        }
+    }
+}
