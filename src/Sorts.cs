@@ -108,10 +108,11 @@ namespace Rendezesek
 
             Move(ref list, ref left_index, ref right_index, ref compares, ref swaps);
             // After Move, right_index is the final pivot position, so the left part spans from
-            // left up to right_index; a part of fewer than two elements is not recursed into.
+            // left up to right_index - 1 and the right part from left_index to right; a part of
+            // fewer than two elements is not recursed into.
             if (left < right_index - 1)
                 QS(ref list, ref left, ref right_index, ref compares, ref swaps);
-            if (left_index < right - 1)
+            if (left_index < right)
                 QS(ref list, ref left_index, ref right, ref compares, ref swaps);
 
             OnNotifyEvent(new NotifyEventArgs(compares, swaps));

@@ -457,6 +457,8 @@ namespace Rendezesek {
                 if (our_factor > 1) log2n_help.Text = "(n*log n)/" + our_factor;
                 if (log2n > rightExtreme) rightExtreme = log2n;
             }
+            // An all-zero choice (the swaps of tournament sort alone) leaves no scale to divide by.
+            if (rightExtreme == 0) rightExtreme = 1;
 
             // Each line is placed at a height proportional to value/rightExtreme over the
             // 240-pixel axis. The label is then shifted up by half its height so that its text is

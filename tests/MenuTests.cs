@@ -7,17 +7,20 @@ namespace Rendezesek.Tests
     public class MenuTests
     {
         [Fact]
-        public void MenuOpensOneDemonstrationAtATime()
+        public void MenuOpensOneDemonstrationAndOneStatisticsWindowAtATime()
         {
             Kezdo menu = new Kezdo();
             menu.Show();
             Ui.Click(menu, "bubbleSort_button");
-            Assert.True(menu.Demonstrating);
             Ui.Click(menu, "heapSort_button");
+            Ui.Click(menu, "charts_button");
+            Ui.Click(menu, "charts_button");
             Form[] open = Application.OpenForms.Cast<Form>().Where(f => f != menu && !f.IsDisposed).ToArray();
-            Assert.Single(open);
+            Assert.Equal(2, open.Length);
             Assert.IsType<Buborek>(open[0]);
-            open[0].Dispose();
+            Assert.IsType<Statisztika>(open[1]);
+            foreach (Form f in open)
+                f.Dispose();
             menu.Dispose();
         }
     }

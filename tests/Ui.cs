@@ -56,6 +56,8 @@ namespace Rendezesek.Tests
 
         public static T Open<T>(Func<Kezdo, T> create) where T : Form
         {
+            // As Application.Run does, so that a worker's completion comes back to this thread.
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
             T window = create(new Kezdo());
             window.Show();
             return window;
