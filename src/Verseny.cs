@@ -14,6 +14,7 @@ namespace Rendezesek
         List<NumericUpDown> UserInput;//UserInput megjelenítésére
         List<int> ElementList;//a listérfogall
         List<int> Result;//eredmény
+        List<int> StartList;//a lista a futás kezdetén, ebből kapják vissza a levelek az értéküket
         TournamentSorter tournamentSorter;//referencia a versenyrendezésre
 
         int start_index,//a bejárás kezdőértéke
@@ -323,6 +324,7 @@ namespace Rendezesek
                 tournamentSorter.RoundEnded += new RoundEnd(tournamentSorter_RoundEnded);
                 tournamentSorter.IndexChanged += new IndexChange(tournamentSorter_IndexChanged);
                 tournamentSorter.Completed += new Complete(tournamentSorter_Completed);
+                StartList = new List<int>(ElementList);
 
                 //az esemény vezérléshez használt bool változók induló értéke mind false kell, hogy legyen
                 willSwap = stepBack = ordered = newRound = colorBack = resultAdd = false;
@@ -475,6 +477,8 @@ namespace Rendezesek
             //aztán megint létrehozza és paraméterezi
             GenerateList();
             GenerateLabels();
+            DrawMenuLine();
+            Refresh();
         }
 
         /// <summary>
@@ -495,8 +499,8 @@ namespace Rendezesek
         /// </summary>
         void DrawMenuLine()
         {
-            // This runs only once, from the constructor, after GenerateLabels has created the
-            // bitmap.
+            // This runs from the constructor and after each change of the input size, each time
+            // after GenerateLabels has created the bitmap.
             Graphics g = Graphics.FromImage(bitmap);
             Pen pen = new Pen(Color.FromArgb(140, 130, 150));
             int x = RandomInput_button.Location.X + RandomInput_button.Size.Width + 60;
@@ -566,13 +570,12 @@ namespace Rendezesek
         /// </summary>
         void Restart()
         {
-            // Result holds the values in the order they were taken out. It is walked from its end
-            // while the leaves are walked from the left, so the leaves get their former values
-            // back.
-            int i = Result.Count - 1;
+            // StartList holds the list as it was when the sorter was built, so every leaf gets
+            // back the value it had when the run started.
             for (int counter = 0; counter < ElementListDisplay.Count; counter++)
             {
-                ElementListDisplay[counter].BackColor = origColor;
+                if (ElementListDisplay[counter].BackColor != unusedColor)
+                    ElementListDisplay[counter].BackColor = origColor;
                 if (counter < ResultDisplay.Count)
                 {
                     ResultDisplay[counter].Text = "";
@@ -591,12 +594,8 @@ namespace Rendezesek
                     // keep their value.
                     if (ElementList[counter] == -1)
                     {
-                        if (i >= 0 && i < Result.Count)
-                        {
-                            ElementList[counter] = Result[i];
-                            ElementListDisplay[counter].Text = Result[i].ToString();
-                        }
-                        i--;
+                        ElementList[counter] = StartList[counter];
+                        ElementListDisplay[counter].Text = StartList[counter].ToString();
                     }
                 }
             }
@@ -607,10 +606,10 @@ namespace Rendezesek
             tournamentSorter.RoundEnded += new RoundEnd(tournamentSorter_RoundEnded);
             tournamentSorter.IndexChanged += new IndexChange(tournamentSorter_IndexChanged);
             tournamentSorter.Completed += new Complete(tournamentSorter_Completed);
+            StartList = new List<int>(ElementList);
 
             //események befejeztének a dolgai induló állapotba kell, hogy kerüljenek
             willSwap=stepBack=ordered=newRound=colorBack=resultAdd=false;
-            // Result is cleared only after the loop above has used it to restore the leaves.
             Result.Clear();
         }
 

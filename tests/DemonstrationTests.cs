@@ -26,10 +26,21 @@ namespace Rendezesek.Tests
             w.Dispose();
         }
 
+        /// <summary>
+        /// A stop right after a winner has left its leaf, before it reaches the result row, gives
+        /// back the tree as it was, unused slots included; a new run then sorts it.
+        /// </summary>
         [Fact]
-        public void TournamentSortFillsResultSorted()
+        public void TournamentSortFillsResultSortedAlsoAfterStop()
         {
             Verseny w = Ui.Open(p => new Verseny(p));
+            Ui.Get<NumericUpDown>(w, "inputSize").Value = 6;
+            List<Label> tree = Ui.Get<List<Label>>(w, "ElementListDisplay");
+            List<string> before = tree.Select(l => l.Text + l.BackColor).ToList();
+            Ui.Click(w, "NextStep_button");
+            Ui.StepUntil(w, () => Ui.Get<bool>(w, "resultAdd") && Ui.Get<List<int>>(w, "Result").Count > 0);
+            Ui.Click(w, "UserControlStop_button");
+            Assert.Equal(before, tree.Select(l => l.Text + l.BackColor));
             Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
             Ui.AssertAscending(Ui.Get<List<Label>>(w, "ResultDisplay"));
             w.Dispose();
