@@ -727,22 +727,11 @@ namespace Rendezesek
             if (!ordered) NextStep();//ha még nem rendezett tovább lépés a rendezésben
             else//ha teljesen rendezett
             {
-                timer.Stop();
-
-                //Lehetőség megnyitására mindennek
-                TimerControlStop_button.Visible = false;
-                for (int i = 0; i < ElementListDisplay.Count; i++) ElementListDisplay[i].BackColor = parent.originalColor;
+                // After a finished timed run, the row stays as sorted, but stop() resets the
+                // colours, the buttons and their captions, prepares a fresh sorter and releases
+                // all inputs.
+                stop();
                 MessageBox.Show("Az adatsor rendezett!");
-
-                // After a finished timed run, the row stays as sorted, but a fresh sorter is
-                // prepared and all inputs are released.
-                Restart();
-                RandomInput_button.Enabled = true;
-                growInput_button.Enabled = degradeInput_button.Enabled = true;
-                inputSize.Enabled = true;
-                timedStart_button.Enabled = true;
-                UserInput_button.Enabled = true;
-                NextStep_button.Enabled = true;
             }
         }
 

@@ -1108,14 +1108,17 @@ namespace Rendezesek
         /// <param name="e">FormClosingEventArgs.</param>
         private void GyorsRend_FormClosing(object sender, FormClosingEventArgs e)
         {
-            // The step timer is paused while the dialog is open. Answering No restores its
-            // previous state.
+            // The step timer and the flashing timer, whose tick would start the step timer again,
+            // are paused while the dialog is open. Answering No restores their previous state.
             bool activeTimer = this.timer.Enabled;
+            bool activeFlashing = this.flashingTimer.Enabled;
             timer.Stop();
+            flashingTimer.Stop();
             DialogResult res = MessageBox.Show("Biztosan be akarja zárni a bemutató ablakot?", "Bezárás", MessageBoxButtons.YesNo);
             if (res == System.Windows.Forms.DialogResult.No)
             {
                 this.timer.Enabled = activeTimer;
+                this.flashingTimer.Enabled = activeFlashing;
                 e.Cancel = true;
             }
             else

@@ -560,10 +560,10 @@ namespace Rendezesek
         {
             parent_label.Text = (parent_index + 1).ToString();
             leftChild_label.Text= (left_index + 1).ToString();
-            // The right child is shown only while its index is below Current_lower_index.
+            // The right child is shown only while its index is not above Current_lower_index.
             // Otherwise the box is left blank, because that position is outside the part still
             // being heapified.
-            if (right_index < heapSorter.Current_lower_index)
+            if (right_index <= heapSorter.Current_lower_index)
                 rightChild_label.Text = (right_index + 1).ToString();
             else
                 rightChild_label.Text = "";
