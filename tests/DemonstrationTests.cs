@@ -37,7 +37,6 @@ namespace Rendezesek.Tests
             Ui.Get<NumericUpDown>(w, "inputSize").Value = 6;
             List<Label> tree = Ui.Get<List<Label>>(w, "ElementListDisplay");
             List<string> before = tree.Select(l => l.Text + l.BackColor).ToList();
-            Ui.Click(w, "NextStep_button");
             Ui.StepUntil(w, () => Ui.Get<bool>(w, "resultAdd") && Ui.Get<List<int>>(w, "Result").Count > 0);
             Ui.Click(w, "UserControlStop_button");
             Assert.Equal(before, tree.Select(l => l.Text + l.BackColor));
