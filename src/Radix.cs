@@ -664,9 +664,9 @@ namespace Rendezesek
                 this.SetSize();
             }
 
-            // Any change to the list resets the sorter, since it was built on the old list.
             // The bitmap may have been rebuilt, so the menu lines are drawn again.
             this.DrawMenuLine();
+            // Any change to the list resets the sorter, since it was built on the old list.
             this.Restart();
         }
 
