@@ -263,7 +263,8 @@ namespace Rendezesek
                         // Every bucket left becomes a piece of the next round and will produce two
                         // buckets, so the target doubles.
                         countToReach = Buckets.Count * 2;
-                        OnRoundEnded(new RoundEndEventArgs(round));
+                        if (round < elements[0].Length)
+                            OnRoundEnded(new RoundEndEventArgs(round));
                         
                         // Empty buckets at the front can be dropped at once; the count guard keeps
                         // at least one list for the index reset below.

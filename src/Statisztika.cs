@@ -611,7 +611,7 @@ namespace Rendezesek {
             n = sorts.Elements.Count;
             // Making the status label look like the random-input label turns the hidden error text
             // into a success notice.
-            fileOpened_help.BackColor = randomInputGenerated_help.BackColor;
+            fileOpened_help.ForeColor = randomInputGenerated_help.ForeColor;
             fileOpened_help.Text = "File beolvasva.";
             fileOpened_help.Visible = true;
         }

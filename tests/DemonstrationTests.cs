@@ -82,7 +82,7 @@ namespace Rendezesek.Tests
 
         /// <summary>
         /// Each variant sorts a typed grid size, and after a stop midway a new run sorts the same
-        /// input again.
+        /// input again, with the arrow left on a bit column.
         /// </summary>
         [Theory]
         [InlineData(0)]
@@ -99,6 +99,8 @@ namespace Rendezesek.Tests
                 Ui.Click(w, "NextStep_button");
             Ui.Click(w, "UserControlStop_button");
             Ui.StepUntil(w, () => Ui.Get<RadixSorter>(w, "radixSorter").Sorted);
+            // The arrow stays on a bit column, so a later, smaller grid can erase it.
+            Assert.InRange(Ui.Get<Pair<int, int>>(w, "arrowPos").Second, 0, 6);
             input.Sort(StringComparer.Ordinal);
             Assert.Equal(input, RadixRows(w));
             w.Dispose();
