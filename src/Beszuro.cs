@@ -467,7 +467,7 @@ namespace Rendezesek
             {
                 for (int i = 0; i < UserInput.Count; i++)
                 {
-                    ElementListDisplay[i].Text = UserInput[i].Value.ToString();
+                    ElementListDisplay[i].Text = Convert.ToInt32(UserInput[i].Value).ToString();
                     ElementList[i] = Convert.ToInt32(UserInput[i].Value);
                     UserInput[i].Visible = false;
                     ElementListDisplay[i].Visible = true;
@@ -706,6 +706,13 @@ namespace Rendezesek
                 components.Dispose();
             }
             base.Dispose(disposing);
+            if (disposing)
+            {
+                // The arrow images hold their files open, and the background bitmap its memory.
+                growInput_button.BackgroundImage.Dispose();
+                degradeInput_button.BackgroundImage.Dispose();
+                bitmap.Dispose();
+            }
         }
         private void InitializeComponent()
         {

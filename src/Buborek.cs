@@ -579,7 +579,7 @@ namespace Rendezesek
                 //Az elemek frissítése a felhasználói inputoknak megfelelően
                 for (int i = 0; i < UserInput.Count; i++)
                 {
-                    ElementListDisplay[i].Text = UserInput[i].Value.ToString();
+                    ElementListDisplay[i].Text = Convert.ToInt32(UserInput[i].Value).ToString();
                     // The list is rewritten in place rather than replaced, so it keeps the same
                     // count as the labels.
                     ElementList[i] = Convert.ToInt32(UserInput[i].Value);

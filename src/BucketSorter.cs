@@ -112,11 +112,13 @@ namespace Rendezesek
         protected virtual void OnBucketSortRoundEnded(BucketSortRoundEndEventArgs e)
         {
             // Only raised when a handler is subscribed.
-            BucketSortRoundEnded(this, e);
+            if (BucketSortRoundEnded != null)
+                BucketSortRoundEnded(this, e);
         }
         protected virtual void OnCompleted(CompleteEventArgs e)
         {
-            Completed(this, e);
+            if (Completed != null)
+                Completed(this, e);
         }
         #endregion
     }

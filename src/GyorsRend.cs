@@ -693,7 +693,7 @@ namespace Rendezesek
             {
                 for (int i = 0; i < UserInput.Count; i++)
                 {
-                    ElementListDisplay[i].Text = UserInput[i].Value.ToString();
+                    ElementListDisplay[i].Text = Convert.ToInt32(UserInput[i].Value).ToString();
                     // Both the label and ElementList take the edited value, and Restart then
                     // builds the sorter from the new list.
                     ElementList[i] = Convert.ToInt32(UserInput[i].Value);
@@ -886,13 +886,17 @@ namespace Rendezesek
             }
             else
             {
-                // The last step on an ordered list clears any remaining highlights before playback
-                // is stopped.
+                // The timer is stopped first, so no further tick arrives while a message is open.
+                timer.Stop();
+                // The last step shows a pending pivot swap or insertion result. With none pending,
+                // it clears any remaining highlights and shows the message itself.
+                bool pending = pivotSwap || tooShort;
                 NextStep();
                 // false keeps the finished, sorted values on screen instead of rebuilding the
                 // sorter.
                 stop(false);
-                MessageBox.Show("Az adatsor rendezett!");
+                if (pending)
+                    MessageBox.Show("Az adatsor rendezett!");
             }
         }
         

@@ -25,7 +25,8 @@ namespace Rendezesek
         {
             elements = Elements;
             setNumbers();
-            heap = false; ordered = false; toHeap = true; haveToSub = false;
+            // A single element has no pair to build a heap from, so it goes straight to the rounds.
+            heap = false; ordered = false; toHeap = elements.Count > 1; haveToSub = false;
         }
 
         #endregion

@@ -647,7 +647,7 @@ namespace Rendezesek
                 // the sorter from the labels.
                 for (int i = 0; i < UserInput.Count; i++)
                 {
-                    ElementListDisplay[i].Text = UserInput[i].Value.ToString();
+                    ElementListDisplay[i].Text = Convert.ToInt32(UserInput[i].Value).ToString();
                     ElementList[i] = Convert.ToInt32(UserInput[i].Value);
                     UserInput[i].Visible = false;
                     ElementListDisplay[i].Visible = true;

@@ -436,8 +436,9 @@ namespace Rendezesek
             this.willSwap = false;
             this.roundEnd = false;
             // -1 as the second value means no arrow is drawn yet, so DrawAndDelArrow skips the
-            // erase step.
-            this.arrowPos = new Pair<int,int>(1,-1);
+            // erase step. A new input keeps the position of the arrow on screen, so it is erased.
+            if (this.arrowPos == null)
+                this.arrowPos = new Pair<int,int>(1,-1);
         }
 
         /// <summary>
@@ -688,11 +689,10 @@ namespace Rendezesek
             // Növelés
             if (this.inputLength.Value > this.ElementList[0].Length)
             {
+                // One generator for all rows, so each row draws its own new bit.
+                Random rnd = new Random(DateTime.Now.Millisecond);
                 for (int i = 0; i < this.ElementList.Count; i++)
                 {
-                    // A new Random per row with the same millisecond seed can give every row the
-                    // same new bit.
-                    Random rnd = new Random(DateTime.Now.Millisecond);
                     this.ElementList[i] += rnd.Next(2).ToString();
                     // Index of the new last bit in row i, counted with the new length. Rows before
                     // i have already grown, so with 3 to 4 bits row 0 gets index 3 and row 1 gets
@@ -936,6 +936,8 @@ namespace Rendezesek
             else if (WL == 2)
                 arrowList = this.RadixBackwardsListBDisplay;
             this.DrawArrow(grp, pen, arrowList, index);
+            pen.Dispose();
+            grp.Dispose();
         }
 
         /// <summary>
@@ -1381,7 +1383,7 @@ namespace Rendezesek
                 {
                     newLabels[i * leng + j].Text = oldLabels[k * leng + j].Text;
                     oldLabels[k * leng + j].Text = ""; 
-                    oldLabels[i * leng + j].BackColor = this.backColor;
+                    oldLabels[k * leng + j].BackColor = this.backColor;
                 }
                 i++;
                 k--;
@@ -1433,11 +1435,11 @@ namespace Rendezesek
 
                 for (int i = 0; i < this.UserInput.Count; i++)
                 {
-                    this.ElementListDisplay[i].Text = this.UserInput[i].Value.ToString();
+                    this.ElementListDisplay[i].Text = Convert.ToInt32(this.UserInput[i].Value).ToString();
                     // Integer division i / bit count gives the row. With 4 bits, box 6 belongs to
                     // row 1.
                     this.ElementList[Convert.ToInt32(Math.Floor(Convert.ToDouble(i / Convert.ToInt32(this.inputLength.Value))))] 
-                        += this.UserInput[i].Value.ToString();
+                        += Convert.ToInt32(this.UserInput[i].Value).ToString();
                     this.ElementListDisplay[i].Visible = true;
                     this.UserInput[i].Visible = false;
                 }

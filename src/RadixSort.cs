@@ -181,7 +181,7 @@ namespace Rendezesek
         {
             get
             {
-                if (Buckets[0].Count > 0) return Buckets[0][up_index];
+                if (Buckets[0].Count > 0 && up_index < Buckets[0].Count) return Buckets[0][up_index];
                 else return "";
             }
         }

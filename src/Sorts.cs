@@ -95,8 +95,10 @@ namespace Rendezesek
             int compares = 0, swaps = 0;
 
             // The bounds are passed by ref because Move shifts them to where the partition
-            // stopped, and QS reads those moved bounds to pick the two sub-ranges.
-            QS(ref list, ref left_index, ref right_index, ref compares, ref swaps);
+            // stopped, and QS reads those moved bounds to pick the two sub-ranges. An empty list
+            // has nothing to partition.
+            if (list.Count > 0)
+                QS(ref list, ref left_index, ref right_index, ref compares, ref swaps);
             OnNotifyEvent(new NotifyEventArgs(compares, swaps));
         }
 
@@ -161,10 +163,13 @@ namespace Rendezesek
             OnNotifyEvent(new NotifyEventArgs(compares, swaps));
 
             int matchIndex = FindIndex(list);
-            sortedList.Insert(0, list[matchIndex]);
             // -1 marks a taken slot, so the tournament assumes all input values are greater than
-            // -1.
-            list[matchIndex] = -1;
+            // -1. An empty list has no winner to take.
+            if (list.Count > 0)
+            {
+                sortedList.Insert(0, list[matchIndex]);
+                list[matchIndex] = -1;
+            }
 
             // Runs Count-1 more times; with the first winner taken before the loop, every element
             // is extracted once.
@@ -285,9 +290,12 @@ namespace Rendezesek
             OnNotifyEvent(new NotifyEventArgs(compares, swaps));
 
             // The maximum is taken from the root, then the last leaf is moved to the root and the
-            // list shrinks, so Down only has to repair from index 0.
-            sortedList.Add(list[0]); Swap(ref list, 0, list.Count - 1);          // Adj hozzá a legelsőt a sorted listához
-            list.RemoveAt(list.Count - 1);
+            // list shrinks, so Down only has to repair from index 0. An empty list has no root.
+            if (list.Count > 0)
+            {
+                sortedList.Add(list[0]); Swap(ref list, 0, list.Count - 1);          // Adj hozzá a legelsőt a sorted listához
+                list.RemoveAt(list.Count - 1);
+            }
 
             while (list.Count > 1)                                // Amíg egynél több elem marad a kupacban
             {
@@ -298,7 +306,9 @@ namespace Rendezesek
                 Swap(ref list, 0, list.Count - 1);              // A gyökeret az utolsó levéllel cseréljük, majd eltávolítjuk
                 list.RemoveAt(list.Count - 1);
             }
-            sortedList.Insert(0, list[0]);
+            // A single element was already taken before the loop, leaving the heap empty.
+            if (list.Count > 0)
+                sortedList.Insert(0, list[0]);
             OnNotifyEvent(new NotifyEventArgs(compares, swaps));
         }
 

@@ -431,11 +431,11 @@ namespace Rendezesek {
             for (int i = 1; i < currentSortIndex; i++) statistics.Add(Convert.ToInt32(statistics_labels[i][choice_index].Text));
             int largest_index = FindLargest(statistics);
 
-            int nsquare = Convert.ToInt32(Math.Pow(Convert.ToDouble(n), 2));
+            long nsquare = Convert.ToInt64(Math.Pow(Convert.ToDouble(n), 2));
             nsquare_help.Text = "n^2";
             // The logarithm is truncated to an int before multiplying. For n=1000, log2 is about
             // 9.97, which becomes 9, so the line sits at 9000 rather than about 9966.
-            int log2n = n * Convert.ToInt32(Math.Log(Convert.ToDouble(n), 2));
+            int log2n = n * Convert.ToInt32(Math.Log(Convert.ToDouble(Math.Max(n, 1)), 2));
             log2n_help.Text = "n*log n";
             // By default the vertical scale is the tallest bar. If n² is larger, it is halved
             // until it is within a factor of two of that bar, and the halved value becomes the
@@ -446,7 +446,7 @@ namespace Rendezesek {
                 int algorithm_factor = 1;   //Az n^2-et ennyivel kell osztani, hogy a függvény "középpontjába" kerüljön.
                 while (statistics[largest_index] * 2 < nsquare) { nsquare /= 2; algorithm_factor *= 2; }
                 if (algorithm_factor > 1) nsquare_help.Text = "(n^2)/" + algorithm_factor;
-                rightExtreme = nsquare;
+                rightExtreme = (int)nsquare;
             }
             int our_factor;
             // The same halving is applied to n·log n, but only when it exceeds the current scale.
@@ -482,11 +482,12 @@ namespace Rendezesek {
                 // That name must be a key of sortColors and of sortDisplayNames, otherwise a
                 // KeyNotFoundException is thrown.
                 dataBrush.Color = sortColors[statistics_labels[i + 1][0].Text];
-                g.FillRectangle(dataBrush, origo.X + (i * (width + gap) )+ 20, Convert.ToInt32(Convert.ToDouble(origo.Y) - (Convert.ToDouble(statistics[i]) / Convert.ToDouble(rightExtreme)) * Convert.ToDouble(coordSystemHeight)), gap,  (origo.Y - (Convert.ToInt32(Convert.ToDouble(origo.Y) - (Convert.ToDouble(statistics[i]) / Convert.ToDouble(rightExtreme)) * Convert.ToDouble(coordSystemHeight)))));
+                g.FillRectangle(dataBrush, origo.X + (i * (width + gap) )+ 20, Convert.ToInt32(Convert.ToDouble(origo.Y) - (Convert.ToDouble(statistics[i]) / Convert.ToDouble(rightExtreme)) * Convert.ToDouble(coordSystemHeight)), width,  (origo.Y - (Convert.ToInt32(Convert.ToDouble(origo.Y) - (Convert.ToDouble(statistics[i]) / Convert.ToDouble(rightExtreme)) * Convert.ToDouble(coordSystemHeight)))));
 
-                // A new name label is created under each bar on every redraw and added to the
-                // form's controls.
-                coordSystem_labels.Add(new Label());
+                // A name label is created under each bar on the first draw after a run; a redraw
+                // reuses it.
+                if (coordSystem_labels.Count <= i)
+                    coordSystem_labels.Add(new Label());
                 coordSystem_labels[i].AutoSize = false;
                 coordSystem_labels[i].Size = new Size(60, 30);
                 coordSystem_labels[i].Location = new Point(origo.X + (i * (width + gap)) + 20 - coordSystem_labels[i].Size.Width / 4, origo.Y + 5);
@@ -599,14 +600,22 @@ namespace Rendezesek {
         /// <param name="e"></param>
         private void openFile_dialog_FileOk(object sender, System.ComponentModel.CancelEventArgs e) {
             OpenFileDialog dlg = (OpenFileDialog)sender;
-            // Each line must hold exactly one integer. A blank or non-numeric line throws from
-            // Convert.ToInt32 inside the dialog callback. An empty file gives n=0.
+            // Each line must hold exactly one integer. A blank or non-numeric line keeps the
+            // current input and shows the error text. An empty file gives n=0.
             StreamReader reader = new StreamReader(dlg.OpenFile());
             List<int> elements = new List<int>();
-            while (!reader.EndOfStream) {
-                elements.Add(Convert.ToInt32(reader.ReadLine()));
+            try {
+                while (!reader.EndOfStream) {
+                    elements.Add(Convert.ToInt32(reader.ReadLine()));
+                }
+            } catch (FormatException) {
+                fileOpened_help.ForeColor = Color.FromArgb(200, 70, 70);
+                fileOpened_help.Text = "Nem sikerült megnyitni a file-t!";
+                fileOpened_help.Visible = true;
+                return;
+            } finally {
+                reader.Close();
             }
-            reader.Close();
             sorts.Elements = elements;
             n = sorts.Elements.Count;
             // Making the status label look like the random-input label turns the hidden error text
@@ -623,6 +632,8 @@ namespace Rendezesek {
             // observes between sorts, not inside one.
             if (!sortWorker.IsBusy && areThereAlgorithmsChosen()) {
                 start_button.Text = "Leállítás";
+                // The input stays as it is until the run ends.
+                randomInput_button.Enabled = fileIn_button.Enabled = false;
                 randomInputGenerated_help.Visible = false;
                 randomInputGenerated_help.Refresh();
                 fileOpened_help.Visible = false;
@@ -724,6 +735,7 @@ namespace Rendezesek {
             // finished before cancellation took effect.
             DrawStatistics();
             stats_choose.Visible = true;
+            randomInput_button.Enabled = fileIn_button.Enabled = true;
             start_button.Enabled = true;
             start_button.Text = "START";
         }

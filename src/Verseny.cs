@@ -717,7 +717,7 @@ namespace Rendezesek
             {
                 for (int i = 0; i < UserInput.Count; i++)
                 {
-                    ElementListDisplay[ElementListDisplay.Count - count + i].Text = UserInput[i].Value.ToString();
+                    ElementListDisplay[ElementListDisplay.Count - count + i].Text = Convert.ToInt32(UserInput[i].Value).ToString();
                     // The typed values are written into the leaf part of ElementList before
                     // Restart builds a new sorter from it.
                     ElementList[ElementList.Count - count + i] = Convert.ToInt32(UserInput[i].Value);

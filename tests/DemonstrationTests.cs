@@ -17,10 +17,16 @@ namespace Rendezesek.Tests
             w.Dispose();
         }
 
+        /// <summary>
+        /// A typed value with a fractional part is taken as a whole number.
+        /// </summary>
         [Fact]
         public void InsertionSortEndsSorted()
         {
             Beszuro w = Ui.Open(p => new Beszuro(p));
+            Ui.Click(w, "UserInput_button");
+            Ui.Get<List<NumericUpDown>>(w, "UserInput")[0].Value = 3.5m;
+            Ui.Click(w, "UserInput_button");
             Ui.StepUntil(w, () => Ui.Get<bool>(w, "ordered"));
             Ui.AssertAscending(Ui.Get<List<Label>>(w, "ElementListDisplay"));
             w.Dispose();
@@ -54,6 +60,20 @@ namespace Rendezesek.Tests
             w.Dispose();
         }
 
+        [Fact]
+        public void HeapSorterTakesOutASingleElement()
+        {
+            List<int> removed = new List<int>();
+            HeapSorter sorter = new HeapSorter(new List<int> { 7 });
+            sorter.NumbersSwapped += (s, e) => { };
+            sorter.NumsCompared += (s, e) => { };
+            sorter.Completed += (s, e) => { };
+            sorter.RoundEnded += (s, e) => removed.Add(e.Index);
+            sorter.NextStep();
+            sorter.NextStep();
+            Assert.Equal(new[] { 0 }, removed);
+        }
+
         [Theory]
         [InlineData(3)]
         [InlineData(8)]
@@ -81,6 +101,18 @@ namespace Rendezesek.Tests
         }
 
         /// <summary>
+        /// The sorters raise their round and completion events only to subscribers.
+        /// </summary>
+        [Fact]
+        public void BucketSortersRunWithoutSubscribers()
+        {
+            List<DateTime> dates = new List<DateTime> { new DateTime(2001, 5, 3), new DateTime(2000, 7, 1) };
+            foreach (BucketSorter sorter in new BucketSorter[] { new BucketForward(dates), new BucketBackwards(dates) })
+                for (int i = 0; i < 4; i++)
+                    sorter.NextStep();
+        }
+
+        /// <summary>
         /// Each variant sorts a typed grid size, and after a stop midway a new run sorts the same
         /// input again, with the arrow left on a bit column.
         /// </summary>
@@ -104,6 +136,18 @@ namespace Rendezesek.Tests
             input.Sort(StringComparer.Ordinal);
             Assert.Equal(input, RadixRows(w));
             w.Dispose();
+        }
+
+        /// <summary>
+        /// Once the last element of a piece is placed, no element is left to show.
+        /// </summary>
+        [Fact]
+        public void RadixForwardShowsNoElementPastThePiece()
+        {
+            RadixForward sorter = new RadixForward(new List<string> { "0", "0" });
+            sorter.NextStep();
+            sorter.NextStep();
+            Assert.Equal("", sorter.Up);
         }
 
         static List<string> RadixRows(Radix w)

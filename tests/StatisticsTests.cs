@@ -1,5 +1,8 @@
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using Xunit;
@@ -46,6 +49,45 @@ namespace Rendezesek.Tests
                 "Versenyrendezés: 9, 0",
                 "Kupacrendezés: 6, 3",
                 "Gyorsrendezés: 12, 2" }, Table(w));
+            w.Dispose();
+        }
+
+        /// <summary>
+        /// An empty file and a file of one number are counted and drawn as well.
+        /// </summary>
+        [Fact]
+        public void CountsOfAnEmptyAndAOneElementInput()
+        {
+            foreach (List<int> input in new[] { new List<int>(), new List<int> { 5 } })
+            {
+                Statisztika w = Run(input, 0, 1, 2, 3, 4);
+                Assert.Equal(new[] {
+                    "Buborék rendezés: 0, 0",
+                    "Beszúró rendezés: 0, 0",
+                    "Versenyrendezés: 0, 0",
+                    "Kupacrendezés: 0, 0",
+                    "Gyorsrendezés: 0, " + input.Count }, Table(w));
+                w.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// A line that is not a number keeps the input and shows the error text.
+        /// </summary>
+        [Fact]
+        public void FileWithANonNumericLineIsRefused()
+        {
+            Statisztika w = Ui.Open(p => new Statisztika(p));
+            List<int> input = Ui.Get<Sorts>(w, "sorts").Elements;
+            string file = Path.GetTempFileName();
+            File.WriteAllText(file, "3\nhárom\n");
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.FileName = file;
+            typeof(Statisztika).GetMethod("openFile_dialog_FileOk", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(w, new object[] { dialog, new CancelEventArgs() });
+            File.Delete(file);
+            Assert.Same(input, Ui.Get<Sorts>(w, "sorts").Elements);
+            Assert.Equal("Nem sikerült megnyitni a file-t!", Ui.Get<Label>(w, "fileOpened_help").Text);
             w.Dispose();
         }
 
