@@ -77,8 +77,8 @@ namespace Rendezesek
             {
                 if (left_index < right_index)   // until they meet
                 {
-                    // The swap is only reported; elements itself is not changed here, so the
-                    // comparisons that follow use the unswapped values.
+                    // The swap is only reported; the window's handler exchanges the two values in
+                    // this same list, as it moves the pivot at the round's end on its next step.
                     if (elements[left_index] >= elements[pivotIndex] && elements[right_index] < elements[pivotIndex])               // swap
                     {
                         OnNumbersSwapped(new SwapNumbersEventArgs(left_index, right_index));
