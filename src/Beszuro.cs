@@ -409,9 +409,8 @@ namespace Rendezesek
         {
             ElementList.Clear();
             Random rndm = new Random(System.DateTime.Now.Millisecond);
-            // base_ is 99 divided by the count with integer division, e.g. 99 / 10 = 9. Truncate
-            // and the double conversion do not change that result.
-            int base_ = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            // base_ is 99 divided by the count with integer division, e.g. 99 / 10 = 9.
+            int base_ = 99 / ElementListDisplay.Count;
             int max_ = 0;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
@@ -429,7 +428,7 @@ namespace Rendezesek
         {
             ElementList.Clear();
             Random rndm = new Random(System.DateTime.Now.Millisecond);
-            int base_ = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int base_ = 99 / ElementListDisplay.Count;
             int min_ = 99;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {

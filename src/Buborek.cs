@@ -516,7 +516,7 @@ namespace Rendezesek
             ElementList.Clear(); //Elemek kiürítése
             Random random = new Random(DateTime.Now.Millisecond);
             //Törtrészre alsó egészrészének generálása
-            int TrueRand = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int TrueRand = 99 / ElementListDisplay.Count;
             int last =0;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
@@ -537,7 +537,7 @@ namespace Rendezesek
             ElementList.Clear();//Elemek kiürítése
             Random random = new Random(DateTime.Now.Millisecond);
             //Törtrészre alsó egészrészének generálása
-            int TrueRand = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int TrueRand = 99 / ElementListDisplay.Count;
             int last = 99;
             for (int i = 0; i < ElementListDisplay.Count; i++) 
             {

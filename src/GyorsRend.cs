@@ -624,7 +624,7 @@ namespace Rendezesek
             Random r = new Random(DateTime.Now.Millisecond);
             // 99 / Count is integer division, already truncated. For example, 10 elements give
             // max_diff 9, and 24 elements give 4.
-            int max_diff = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int max_diff = 99 / ElementListDisplay.Count;
             int result = 0;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
@@ -649,7 +649,7 @@ namespace Rendezesek
             Random r = new Random(DateTime.Now.Millisecond);
             // This uses the same step width as the rising list. For example, 10 elements give
             // max_diff 9.
-            int max_diff = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 /ElementListDisplay.Count)));
+            int max_diff = 99 /ElementListDisplay.Count;
             int result = 99;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {

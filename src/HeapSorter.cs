@@ -77,7 +77,7 @@ namespace Rendezesek
         private int ParentIndexSearch(int index)
         {
             // Zero-based parent index, (index+1)/2 - 1: index 5 gives 2, index 0 gives -1.
-            return Convert.ToInt32(Math.Truncate(Convert.ToDouble(index + 1) / 2) - 1);
+            return (index + 1) / 2 - 1;
         }
 
         private int ChildIndexSearch(int index)

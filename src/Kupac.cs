@@ -591,7 +591,7 @@ namespace Rendezesek
             // step adds r.Next(unit + i*unit - prev), and the upper bound is exclusive, so prev
             // stays below (i + 1) * unit. The values never decrease and stay under 99. The
             // argument is always at least 1, so Next never gets zero.
-            int unit = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int unit = 99 / ElementListDisplay.Count;
             int prev = 0;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
@@ -605,7 +605,7 @@ namespace Rendezesek
         {
             ElementList.Clear();
             Random r = new Random(DateTime.Now.Millisecond);
-            int unit = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / ElementListDisplay.Count)));
+            int unit = 99 / ElementListDisplay.Count;
             int prev = 99;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
@@ -872,9 +872,9 @@ namespace Rendezesek
 
         private int ParentIndexSearch(int index)
         {
-            // Parent of a zero-based heap index. For index 4: (4+1)/2 = 2.5, truncated to 2, minus
-            // 1 gives 1. Indices 1 and 2 both map to 0.
-            return Convert.ToInt32(Math.Truncate(Convert.ToDouble(index + 1) / 2) - 1);
+            // Parent of a zero-based heap index. For index 4: (4+1)/2 = 2 in integer division,
+            // minus 1 gives 1. Indices 1 and 2 both map to 0.
+            return (index + 1) / 2 - 1;
         }
 
         private void Kupac_FormClosed(object sender, FormClosedEventArgs e)

@@ -1438,7 +1438,7 @@ namespace Rendezesek
                     this.ElementListDisplay[i].Text = Convert.ToInt32(this.UserInput[i].Value).ToString();
                     // Integer division i / bit count gives the row. With 4 bits, box 6 belongs to
                     // row 1.
-                    this.ElementList[Convert.ToInt32(Math.Floor(Convert.ToDouble(i / Convert.ToInt32(this.inputLength.Value))))] 
+                    this.ElementList[i / Convert.ToInt32(this.inputLength.Value)]
                         += Convert.ToInt32(this.UserInput[i].Value).ToString();
                     this.ElementListDisplay[i].Visible = true;
                     this.UserInput[i].Visible = false;

@@ -366,7 +366,7 @@ namespace Rendezesek
         private int ParentIndexSearch(int index)
         {
             // The parent of i is (i+1)/2-1 with truncation, for example 5 gives 2 and 6 gives 2.
-            return Convert.ToInt32((Math.Truncate(Convert.ToDouble(index + 1) / 2))) - 1;
+            return (index + 1) / 2 - 1;
         }
 
         private int ChildIndexSearch(int index)

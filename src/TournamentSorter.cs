@@ -94,7 +94,7 @@ namespace Rendezesek
         private int ParentIndexSearch(int index) //index: szám indexe
         {
             // Uses 0-based heap numbering. Indices 1 and 2 both give parent 0, and 3 and 4 give 1.
-            return Convert.ToInt32(Math.Truncate(Convert.ToDouble(index + 1) / 2) - 1);
+            return (index + 1) / 2 - 1;
         }
         /// <summary>
         /// Megkeresi a gyermek elemet.

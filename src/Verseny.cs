@@ -562,7 +562,7 @@ namespace Rendezesek
         {
             // This is the heap parent of a 0-based index: (index+1)/2 − 1, rounded down. Indices 1
             // and 2 give 0, and indices 5 and 6 give 2.
-            return Convert.ToInt32(Math.Truncate(Convert.ToDouble(index + 1) / 2) - 1);
+            return (index + 1) / 2 - 1;
         }
 
         /// <summary>
@@ -643,7 +643,7 @@ namespace Rendezesek
             ElementList.Clear();    //töröljük a paraméterlistát
             Random rand = new Random(System.DateTime.Now.Millisecond);    //random generátor létrehozása
             // increase is the integer step 99 / count. For count 8 it is 12.
-            int increase = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / count)));
+            int increase = 99 / count;
             int num = 0;
             for (int i = 0; i < count; i++)                            //lista generálása
             {
@@ -669,7 +669,7 @@ namespace Rendezesek
         {
             ElementList.Clear();    //töröljük a paraméterlistát
             Random rand = new Random(System.DateTime.Now.Millisecond);    //random generátor létrehozása
-            int increase = Convert.ToInt32(Math.Truncate(Convert.ToDouble(99 / count)));
+            int increase = 99 / count;
             int num = 99;
             for (int i = 0; i < count; i++)                            //lista generálása
             {
