@@ -89,7 +89,7 @@ namespace Rendezesek
             growInput_button.Location = new Point(RandomInput_button.Location.X + RandomInput_button.Size.Width + 5, UserInput_button.Location.Y + UserInput_button.Size.Height + 10);
             // The arrow images are loaded from the working directory; the form cannot be built if
             // these files are missing.
-            growInput_button.BackgroundImage = (Image)new Bitmap(@"nyil_fel.jpg");
+            growInput_button.BackgroundImage = new Bitmap(@"nyil_fel.jpg");
             this.Controls.Add(growInput_button);
             growInput_button.Click += new EventHandler(growInput_button_Click);
 
@@ -97,7 +97,7 @@ namespace Rendezesek
             degradeInput_button.AutoSize = false;
             degradeInput_button.Size = new Size(18, RandomInput_button.Size.Height);
             degradeInput_button.Location = new Point(growInput_button.Location.X + growInput_button.Size.Width + 5, UserInput_button.Location.Y + UserInput_button.Size.Height + 10);
-            degradeInput_button.BackgroundImage = (Image)new Bitmap(@"nyil_le.jpg");
+            degradeInput_button.BackgroundImage = new Bitmap(@"nyil_le.jpg");
             this.Controls.Add(degradeInput_button);
             degradeInput_button.Click += new EventHandler(degradeInput_button_Click);
 

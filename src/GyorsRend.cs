@@ -375,7 +375,7 @@ namespace Rendezesek
             this.Controls.Add(Right_index_label_help);
 
             tooShort_help = new Label();
-            tooShort_help.Font = new Font(new System.Drawing.FontFamily("Comic Sans MS"), (float)7, System.Drawing.FontStyle.Italic);
+            tooShort_help.Font = new Font(new System.Drawing.FontFamily("Comic Sans MS"), 7, System.Drawing.FontStyle.Italic);
             tooShort_help.Text = "Beszúró rendezés";
             this.Controls.Add(tooShort_help);
             tooShort_help.Visible = false;

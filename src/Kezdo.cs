@@ -261,7 +261,7 @@ namespace Rendezesek
 
             // The vertical separator is placed halfway across the gap between the two button
             // columns.
-            x1 = insertionSortend + Convert.ToInt32((quickSortstart - (insertionSortend)) / 2);
+            x1 = insertionSortend + (quickSortstart - (insertionSortend)) / 2;
             y1 = nSquareSorts_label.Location.Y + nSquareSorts_label.Size.Height + 5;
             x2 = x1;
             y2 = quickSort_button.Location.Y - 5;
@@ -282,7 +282,7 @@ namespace Rendezesek
 
             int about_label1end = about_label1.Location.X + about_label1.Size.Width;
 
-            x1 = about_label1end + Convert.ToInt32((about_label2.Location.X - (about_label1.Location.X + about_label1.Size.Width)) / 2);
+            x1 = about_label1end + (about_label2.Location.X - (about_label1.Location.X + about_label1.Size.Width)) / 2;
             y1 = about_label1.Location.Y;
             y2 = about_label1.Location.Y + about_label1.Size.Height;
             x2 = x1;
@@ -291,7 +291,7 @@ namespace Rendezesek
             int about_label2end = about_label2.Location.X + about_label2.Size.Width;
             x1 = x2;
 
-            x2 = x1 = about_label2end + Convert.ToInt32((about_label3.Location.X - (about_label2.Location.X + about_label2.Size.Width)) / 2);
+            x2 = x1 = about_label2end + (about_label3.Location.X - (about_label2.Location.X + about_label2.Size.Width)) / 2;
 
             g.DrawLine(my_pen, x1, y1, x2, y2);
 

@@ -337,7 +337,7 @@ namespace Rendezesek
                         // line = 2 each part is 375: j = 0 gives 187 and j = 1 gives 562. The
                         // fixed 190 shifts the tree right of the menu, and each level sits 50
                         // pixels lower.
-                        int val = (int)((j * (width1 / (line * 2)) + (j + 1) * (width1 / (line * 2))) / 2);
+                        int val = (j * (width1 / (line * 2)) + (j + 1) * (width1 / (line * 2))) / 2;
                         ElementListDisplay[ElementListDisplay.Count - 1].Location = new Point(val + 190, height1 * multy);
                         ElementListDisplay[ElementListDisplay.Count - 1].BorderStyle = BorderStyle.FixedSingle;
                         ElementListDisplay[ElementListDisplay.Count - 1].TextAlign = ContentAlignment.MiddleCenter;

@@ -226,7 +226,7 @@ namespace Rendezesek
                 for (int j = currentCount; j < Count; j++)       // Kiegészítés -1-re, hogy tudjuk hol nem szabad keresni
                     actualRound.Add(-1);
 
-                list = Enumerable.ToList(Enumerable.Concat(actualRound, list));  // Lista bővítése
+                list = actualRound.Concat(list).ToList();  // Lista bővítése
             }
         }
 

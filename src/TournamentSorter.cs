@@ -30,19 +30,19 @@ namespace Rendezesek
         /// <summary>
         /// A két szám cseréje esetén fut.
         /// </summary>
-        new public event SwapNumbers NumbersSwapped;
+        public event SwapNumbers NumbersSwapped;
         /// <summary>
         /// Egy forduló vége esetén fut
         /// </summary>
-        new public event RoundEnd RoundEnded;
+        public event RoundEnd RoundEnded;
         /// <summary>
         /// Akkor fut, amikor teljes egészében kész a rendezés.
         /// </summary>
-        new public event Complete Completed;
+        public event Complete Completed;
         /// <summary>
         /// Indexek változásakor következik be
         /// </summary>
-        public new event IndexChange IndexChanged;
+        public event IndexChange IndexChanged;
 
         /// <summary>
         /// A készítő azt rendezi, amit paraméterként kap.
