@@ -318,7 +318,6 @@ namespace Rendezesek
             int width1 = 1500;
             int height1 = 50;
             int line = 1;
-            int index = 1;
             int multy = 1;
             // Number of tree levels is floor(log2 n) + 1. With 15 values that is 4 levels of 1, 2,
             // 4 and 8 labels. With 31 values it is 5 levels, ending with 16 labels.
@@ -360,7 +359,6 @@ namespace Rendezesek
                     }
                 }
                 line = line * 2;
-                index += line;
                 multy++;
             }
 

@@ -715,7 +715,6 @@ namespace Rendezesek
                     // UserInput - ba helyezése
                     NumericUpDown nud = this.UserInput[ind-1];
                     this.UserInput.Insert(ind, new NumericUpDown());
-                    int move = this.UserInput[1].Location.X - this.UserInput[0].Location.X;
                     this.UserInput[ind].Location = new Point(lab.Location.X + lab.Size.Width + 10, nud.Location.Y);
                     this.UserInput[ind].AutoSize = false;
                     this.UserInput[ind].Size = nud.Size;

@@ -342,7 +342,6 @@ namespace Rendezesek
             int new_x = 2000,//x, y: a törzs megjelenítésének indítása, new_y: a levelek megjelenítésének indítása
                 y = 50, parent_count = 1,
                 left_count = 1,//gyökérelem szintjének megfelelõ szint csúsztatása
-                parent_index = 1,
                 i;
             aux = 0;
             // The layer count is floor(log2(length)) + 1. For 13 items that is 4 layers, of 1, 2,
@@ -397,7 +396,6 @@ namespace Rendezesek
                 }
 
                 parent_count *= 2;//szint: 1, 1+2, 3 + 4
-                parent_index += parent_count;
                 left_count++;
             }
 
