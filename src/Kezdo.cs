@@ -221,7 +221,7 @@ namespace Rendezesek
 
             g.DrawLine(my_pen, x1, y1, x2, y2);
 
-            x1 = x2;y2 = comparingSorts_label.Location.Y + comparingSorts_label.Size.Height + 5;
+            x1 = x2;y2 = comparingSorts_label.Location.Y + comparingSorts_label.Size.Height + margin;
 
             g.DrawLine(my_pen, x1, y1, x2, y2);
 
@@ -262,9 +262,9 @@ namespace Rendezesek
             // The vertical separator is placed halfway across the gap between the two button
             // columns.
             x1 = insertionSortend + (quickSortstart - (insertionSortend)) / 2;
-            y1 = nSquareSorts_label.Location.Y + nSquareSorts_label.Size.Height + 5;
+            y1 = nSquareSorts_label.Location.Y + nSquareSorts_label.Size.Height + margin;
             x2 = x1;
-            y2 = quickSort_button.Location.Y - 5;
+            y2 = quickSort_button.Location.Y - margin;
             g.DrawLine(my_pen, x1, y1, x2, y2);
 
             x1 = x2; y1 = bucketSort_button.Location.Y;
