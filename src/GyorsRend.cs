@@ -409,37 +409,37 @@ namespace Rendezesek
         {
             // Lines are drawn straight onto the shared background bitmap. The Paint handler then
             // only copies that bitmap to the screen.
-            Graphics temp_graphics = Graphics.FromImage(bitmap);
-            Pen temp_pen = new Pen(Color.FromArgb(140,130,150)); 
+            Graphics graphics = Graphics.FromImage(bitmap);
+            Pen pen = new Pen(Color.FromArgb(140,130,150)); 
             
             // Input
-            int temp1 = RandomInput_button.Location.X + RandomInput_button.Size.Width + 60;
-            int temp2 = inputSize.Location.Y + inputSize.Size.Height + 10;
-            temp_graphics.DrawLine(temp_pen, temp1, 40, temp1, temp2); 
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, 30, temp2);
+            int x = RandomInput_button.Location.X + RandomInput_button.Size.Width + 60;
+            int y = inputSize.Location.Y + inputSize.Size.Height + 10;
+            graphics.DrawLine(pen, x, 40, x, y); 
+            graphics.DrawLine(pen, x, y, 30, y);
             
             // UserControl
-            temp2 = this.UserControl_help.Location.Y + UserControl_help.Size.Height;
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, temp1, NextStep_button.Location.Y + NextStep_button.Size.Height+10);
-            temp2 = NextStep_button.Location.Y + NextStep_button.Size.Height + 10;
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, 30, temp2);
+            y = this.UserControl_help.Location.Y + UserControl_help.Size.Height;
+            graphics.DrawLine(pen, x, y, x, NextStep_button.Location.Y + NextStep_button.Size.Height+10);
+            y = NextStep_button.Location.Y + NextStep_button.Size.Height + 10;
+            graphics.DrawLine(pen, x, y, 30, y);
             
             // TimerControl
-            temp2 = this.TimerControl_help.Location.Y+ TimerControl_help.Size.Height;
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, temp1, timedStart_button.Location.Y+timedStart_button.Size.Height+10);
-            temp2 = timedStart_button.Location.Y + timedStart_button.Size.Height + 10;
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, 30, temp2);
+            y = this.TimerControl_help.Location.Y+ TimerControl_help.Size.Height;
+            graphics.DrawLine(pen, x, y, x, timedStart_button.Location.Y+timedStart_button.Size.Height+10);
+            y = timedStart_button.Location.Y + timedStart_button.Size.Height + 10;
+            graphics.DrawLine(pen, x, y, 30, y);
             
             // Indexes
-            temp1 = Right_index_label_help.Location.X-20;
-            temp2 = Right_index_label_help.Location.Y-20;
+            x = Right_index_label_help.Location.X-20;
+            y = Right_index_label_help.Location.Y-20;
             // The index frame is measured from the form's outer size, so it follows the resized
             // window after each change of input size.
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, this.Size.Width-40, temp2);
-            temp_graphics.DrawLine(temp_pen, temp1, temp2, temp1, this.Size.Height - 50);
+            graphics.DrawLine(pen, x, y, this.Size.Width-40, y);
+            graphics.DrawLine(pen, x, y, x, this.Size.Height - 50);
 
-            temp_pen.Dispose();
-            temp_graphics.Dispose();
+            pen.Dispose();
+            graphics.Dispose();
         }
 
         /// <summary>
@@ -453,11 +453,11 @@ namespace Rendezesek
             {
                 // Seeding from the millisecond means two instances created in the same millisecond
                 // give the same sequence. New values come from Next(99), so they lie in 0..98.
-                Random temp = new Random(DateTime.Now.Millisecond);
+                Random random = new Random(DateTime.Now.Millisecond);
                 // Exact equality works because inputSize is bounded to 2..24 and only whole steps
                 // are added or removed.
                 while (inputSize.Value != ElementList.Count)
-                    ElementList.Add(temp.Next(99));
+                    ElementList.Add(random.Next(99));
             }
             else
             {
