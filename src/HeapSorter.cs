@@ -13,7 +13,7 @@ namespace Rendezesek
         private List<int> elements;
         private int lower_index,current_lower_index;
         private int current_index,current_margin;
-        private int sub, tmp;
+        private int sub, level_start;
         private int max_ind;
         private bool toHeap, heap, ordered, haveToSub;
 
@@ -71,7 +71,7 @@ namespace Rendezesek
             current_index = lower_index;
             // Width of the level being scanned; MakeHeap halves it per level and stops below 2.
             current_margin = act_number/2;
-            tmp = lower_index;
+            level_start = lower_index;
         }
 
         private int ParentIndexSearch(int index)
@@ -161,11 +161,11 @@ namespace Rendezesek
             // level: the margin halves and the scan starts that many positions earlier. For 6
             // elements it starts at 3 with margin 4, then moves to 1 with margin 2, then to 0 with
             // margin 1.
-            if (current_index + 2 < elements.Count && current_index + 2 < tmp + current_margin) current_index += 2;
+            if (current_index + 2 < elements.Count && current_index + 2 < level_start + current_margin) current_index += 2;
             else
             {
                 current_margin /= 2;
-                current_index = tmp - current_margin; tmp = current_index;
+                current_index = level_start - current_margin; level_start = current_index;
             }
 
             // A margin below 2 means the root pair has been handled and the whole list is a

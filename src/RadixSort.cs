@@ -10,7 +10,7 @@ namespace Rendezesek
     /// </summary>
     abstract class RadixSorter : SortDemonstration
     {
-        protected int round, ind;
+        protected int round, offset;
         protected bool sorted;
         protected List<string> elements;
        
@@ -154,7 +154,7 @@ namespace Rendezesek
 
             up_index = 0;
             down_index = Buckets[0].Count - 1;
-            round = 0; ind = 0;
+            round = 0; offset = 0;
             sorted = false;
             countToReach = 2; 
         }
@@ -163,9 +163,9 @@ namespace Rendezesek
         {
             get
             {
-                // ind is the offset of the current piece within the whole list, so the properties
+                // offset is where the current piece starts within the whole list, so the properties
                 // give absolute positions for the display.
-                return up_index + ind;
+                return up_index + offset;
             }
         }
 
@@ -173,7 +173,7 @@ namespace Rendezesek
         {
             get
             {
-                return down_index + ind;
+                return down_index + offset;
             }
         }
 
@@ -218,7 +218,7 @@ namespace Rendezesek
                         Buckets[Buckets.Count - 2].Add(Buckets[0][down_index]);             // 0 -> add to 0 list, 1 -> 1 list
                         Buckets[Buckets.Count - 1].Insert(0, Buckets[0][up_index]);
 
-                        OnLinesSwapped(new SwapEventArgs(1, up_index + ind, down_index + ind));
+                        OnLinesSwapped(new SwapEventArgs(1, up_index + offset, down_index + offset));
 
                         up_index++; down_index--;
                     }
@@ -246,7 +246,7 @@ namespace Rendezesek
                 {
                     // The piece is done; its length is added to the offset before it is removed so
                     // the next piece is displayed at the right place.
-                    ind += Buckets[0].Count;
+                    offset += Buckets[0].Count;
                     Buckets.RemoveAt(0);
                     // Skips empty pieces, which produce no buckets, so the target count is lowered
                     // by two for each one skipped.
@@ -259,7 +259,7 @@ namespace Rendezesek
                     if (countToReach == Buckets.Count)  // If the piece is the last of the round
                     {
                         round++;
-                        ind = 0;
+                        offset = 0;
                         // Every bucket left becomes a piece of the next round and will produce two
                         // buckets, so the target doubles.
                         countToReach = Buckets.Count * 2;
@@ -309,7 +309,7 @@ namespace Rendezesek
 
             // Starts with the last digit and moves toward the first, so round counts down to -1.
             round = list[0].Length - 1;
-            index = 0; ind = 0;
+            index = 0; offset = 0;
             sorted = false;
             whichList = 0; whichBucket = 0;
         }
@@ -377,14 +377,14 @@ namespace Rendezesek
                     if (Buckets[whichList][whichBucket][index][round] == '0')    // Swapping elements to the opposite list, adding to the left of the 1s piece
                     {
                         Buckets[otherList][0].Add(Buckets[whichList][whichBucket][index]);
-                        OnElementAdded(new AddEventArgs(otherList, Buckets[otherList][0].Count - 1, Buckets[whichList][whichBucket][index], ind + index));
+                        OnElementAdded(new AddEventArgs(otherList, Buckets[otherList][0].Count - 1, Buckets[whichList][whichBucket][index], offset + index));
                     }
                     else
                     {
                         // Ones are filled from the end of the target, so their display index
                         // counts down from elements.Count.
                         Buckets[otherList][1].Insert(0, Buckets[whichList][whichBucket][index]);
-                        OnElementAdded(new AddEventArgs(otherList, elements.Count - Buckets[otherList][1].Count, Buckets[whichList][whichBucket][index], ind + index));
+                        OnElementAdded(new AddEventArgs(otherList, elements.Count - Buckets[otherList][1].Count, Buckets[whichList][whichBucket][index], offset + index));
                     }
 
                     if (whichBucket == 0) index++;
@@ -399,7 +399,7 @@ namespace Rendezesek
                         index = Buckets[whichList][whichBucket].Count - 1;
                         // When the source switches to the 1 bucket, the offset skips past the 0
                         // bucket so AbsIndex stays absolute.
-                        ind += Buckets[whichList][0].Count; 
+                        offset += Buckets[whichList][0].Count; 
                     }
                     else
                     {
@@ -408,7 +408,7 @@ namespace Rendezesek
                         for (int i = 0; i < Buckets[whichList].Count; i++) Buckets[whichList][i].Clear();   // Clears buckets in the current list
                         OnBucketCleared(new ClearEventArgs(whichList));
 
-                        whichList = otherList; whichBucket = 0; ind = index = 0;                    // Changes lists and it elements back to start value
+                        whichList = otherList; whichBucket = 0; offset = index = 0;                    // Changes lists and it elements back to start value
                         round--;                                                                    // Next round will sort by another digit
                         if (round >= 0)
                             OnRoundEnded(new RoundEndEventArgs(round));
