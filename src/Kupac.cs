@@ -886,12 +886,12 @@ namespace Rendezesek
         {
             // Remembers whether the timer was running so that choosing No resumes it exactly as
             // before. The timer is paused while the question is shown.
-            bool temp = timer.Enabled;
+            bool activeTimer = timer.Enabled;
             timer.Stop();
             DialogResult result = MessageBox.Show("Biztosan be akarja zárni a bemutató ablakot?", "Bezárás", MessageBoxButtons.YesNo);
             if (result == DialogResult.No)
             {
-                timer.Enabled = temp;
+                timer.Enabled = activeTimer;
                 e.Cancel = true;
             }
             else

@@ -804,7 +804,7 @@ namespace Rendezesek
         private void Restart()
         {
             // Becomes the visibility of the second list. Only the back-to-front sort uses it.
-            bool TorF = false;
+            bool listBVisible = false;
 
             if (this.whichRadix.SelectedIndex == 1) // Ha a jelenlegi választás REdixBackwards, akkor létrehozza a rendező is azt.
             {
@@ -819,7 +819,7 @@ namespace Rendezesek
                 // In back-to-front mode the arrow starts over the last bit, because that sort
                 // begins at the lowest digit.
                 this.DrawAndDelArrow(1, Convert.ToInt32(this.inputLength.Value) - 1);
-                TorF = true;
+                listBVisible = true;
             }
             else
             {
@@ -828,7 +828,7 @@ namespace Rendezesek
 
                 if (this.whichRadix.SelectedIndex == 0)
                     this.DrawAndDelArrow(1, 0);
-                TorF = false;
+                listBVisible = false;
             }
             // Both sorter kinds report round ends to the same handler.
             this.radixSorter.RoundEnded += new RoundEnd(this.radixSorter_RoundEnded);
@@ -842,7 +842,7 @@ namespace Rendezesek
                     // new run sorts it from the start.
                     this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text = this.ElementList[i][j].ToString();
                     this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Text = "";
-                    this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Visible = TorF;
+                    this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].Visible = listBVisible;
                     this.RadixBackwardsListBDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].BackColor = this.backColor;
                     this.ElementListDisplay[i * Convert.ToInt32(this.inputLength.Value) + j].BackColor = this.backColor;
                 }
@@ -922,17 +922,17 @@ namespace Rendezesek
         /// <summary>
         /// A nyil törlésére szolgáló függvényt (értelem szerűen nem rajzol csak töröl) hív meg, a DrawArrow - t.
         /// </summary>
-        /// <param name="WL">Melyik listába van a listába.</param>
+        /// <param name="WhichList">Melyik listába van a listába.</param>
         /// <param name="index">Hanyadik elem index-é jelölje.</param>
-        private void DelLastArrow(int WL, int index)
+        private void DelLastArrow(int WhichList, int index)
         {
             Pen pen;
             Graphics grp = Graphics.FromImage(this.bitmap);
             pen = new Pen(this.formBackColor);
             List<Label> arrowList = new List<Label>();
-            if (WL == 1)
+            if (WhichList == 1)
                 arrowList = this.ElementListDisplay;
-            else if (WL == 2)
+            else if (WhichList == 2)
                 arrowList = this.RadixBackwardsListBDisplay;
             this.DrawArrow(grp, pen, arrowList, index);
             pen.Dispose();
@@ -1473,13 +1473,13 @@ namespace Rendezesek
         {
             // The timer pauses while the confirm box is open. If the user chooses No, it goes back
             // to its earlier state.
-            bool x = this.timer.Enabled;
+            bool activeTimer = this.timer.Enabled;
             this.timer.Stop();
             System.Windows.Forms.DialogResult dr;
             dr = System.Windows.Forms.MessageBox.Show("Biztosan be akarja zárni a bemutató ablakot?", "Bezárás", MessageBoxButtons.YesNo);
             if (dr == System.Windows.Forms.DialogResult.No)
             {
-                this.timer.Enabled = x;
+                this.timer.Enabled = activeTimer;
                 e.Cancel = true;
             }
             else

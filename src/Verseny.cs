@@ -968,11 +968,11 @@ namespace Rendezesek
         {
             // The timer is paused while the question is open, so no steps run in the background.
             // If the answer is No, it goes back to its earlier state.
-            bool t_st = timer.Enabled; timer.Stop();
+            bool activeTimer = timer.Enabled; timer.Stop();
             DialogResult d_r = MessageBox.Show("Biztosan be akarja zárni a bemutató ablakot?", "Bezárás", MessageBoxButtons.YesNo);
             if (d_r == DialogResult.No)
             {
-                timer.Enabled = t_st; e.Cancel = true;
+                timer.Enabled = activeTimer; e.Cancel = true;
             }
             else e.Cancel = false;
         }
