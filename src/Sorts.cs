@@ -197,12 +197,12 @@ namespace Rendezesek
             int index = 0;
 
             // Legyen a listaelemek száma a legközelebbi 2 hatványa
-            int Count = 1;
-            while (Count < list.Count) Count *= 2;
+            int width = 1;
+            while (width < list.Count) width *= 2;
 
-            // Count is the width of the current level, padded to a power of two; for 5 elements it
+            // width is the current level's width, padded to a power of two; for 5 elements it
             // starts at 8, then runs 4, 2, 1.
-            while (Count > 1)
+            while (width > 1)
             {
                 List<int> actualRound = new List<int>();
 
@@ -220,10 +220,10 @@ namespace Rendezesek
                 }
 
                 currentCount = actualRound.Count;                // Elemek aktuális száma  
-                Count /= 2;                                      // A fa szélessége                
-                // Pads each level to width Count with -1 so the positions of the level below keep
+                width /= 2;                                      // A fa szélessége                
+                // Pads each level to that width with -1 so the positions of the level below keep
                 // the 2i+1 child layout.
-                for (int j = currentCount; j < Count; j++)       // Kiegészítés -1-re, hogy tudjuk hol nem szabad keresni
+                for (int j = currentCount; j < width; j++)       // Kiegészítés -1-re, hogy tudjuk hol nem szabad keresni
                     actualRound.Add(-1);
 
                 list = actualRound.Concat(list).ToList();  // Lista bővítése

@@ -367,19 +367,19 @@ namespace Rendezesek {
             Pen menuLines_pen = new Pen(menuLinesColor);
 
             int left = randomInput_button.Location.X + randomInput_button.Size.Width + 20;
-            int yjelen = Algorithms[4].Location.Y + Algorithms[4].Size.Height;
-            g.DrawLine(menuLines_pen, left + 20, 25, left + 20, yjelen + 20);
-            g.DrawLine(menuLines_pen, left + 20, yjelen + 20, 30, yjelen + 20);
+            int algorithmsBottom = Algorithms[4].Location.Y + Algorithms[4].Size.Height;
+            g.DrawLine(menuLines_pen, left + 20, 25, left + 20, algorithmsBottom + 20);
+            g.DrawLine(menuLines_pen, left + 20, algorithmsBottom + 20, 30, algorithmsBottom + 20);
 
-            int yel = randomInputGenerated_help.Location.Y + randomInputGenerated_help.Size.Height;
+            int randomInputBottom = randomInputGenerated_help.Location.Y + randomInputGenerated_help.Size.Height;
             // Each vertical line starts a little below where the previous section's horizontal
             // line ends, which leaves a gap between the menu sections.
-            g.DrawLine(menuLines_pen, left + 20, Algorithms[4].Location.Y + Algorithms[4].Size.Height + 45, left + 20, yel + 15);
-            g.DrawLine(menuLines_pen, left + 20, yel + 15, 30, yel + 15);
+            g.DrawLine(menuLines_pen, left + 20, Algorithms[4].Location.Y + Algorithms[4].Size.Height + 45, left + 20, randomInputBottom + 15);
+            g.DrawLine(menuLines_pen, left + 20, randomInputBottom + 15, 30, randomInputBottom + 15);
 
-            int yfout = fileOpened_help.Location.Y + fileOpened_help.Size.Height + 10;
-            g.DrawLine(menuLines_pen, left + 20, fileIn_help.Location.Y + fileIn_help.Size.Height - 5, left + 20, yfout);
-            g.DrawLine(menuLines_pen, left + 20, yfout, 30, yfout);
+            int fileInputBottom = fileOpened_help.Location.Y + fileOpened_help.Size.Height + 10;
+            g.DrawLine(menuLines_pen, left + 20, fileIn_help.Location.Y + fileIn_help.Size.Height - 5, left + 20, fileInputBottom);
+            g.DrawLine(menuLines_pen, left + 20, fileInputBottom, 30, fileInputBottom);
 
             menuLines_pen.Dispose();
             g.Dispose();
@@ -443,18 +443,18 @@ namespace Rendezesek {
             // halves three times to 125,000 and is labelled "(n^2)/8".
             int rightExtreme = statistics[largest_index];
             if (statistics[largest_index] < nsquare) {
-                int algorithm_factor = 1;   //Az n^2-et ennyivel kell osztani, hogy a függvény "középpontjába" kerüljön.
-                while (statistics[largest_index] * 2 < nsquare) { nsquare /= 2; algorithm_factor *= 2; }
-                if (algorithm_factor > 1) nsquare_help.Text = "(n^2)/" + algorithm_factor;
+                int nsquare_factor = 1;   //Az n^2-et ennyivel kell osztani, hogy a függvény "középpontjába" kerüljön.
+                while (statistics[largest_index] * 2 < nsquare) { nsquare /= 2; nsquare_factor *= 2; }
+                if (nsquare_factor > 1) nsquare_help.Text = "(n^2)/" + nsquare_factor;
                 rightExtreme = (int)nsquare;
             }
-            int our_factor;
+            int log2n_factor;
             // The same halving is applied to n·log n, but only when it exceeds the current scale.
             // It can then raise the scale so that the reference line still fits on the chart.
             if (rightExtreme < log2n) {  //A kapott legnagyobb statisztikához viszonyítva nem eléggé fog látszódni az n*log n függvény, amin megpróbál segíteni.
-                our_factor = 1;   //Az n*log2n-et ennyivel kell osztani, hogy a függvény "középpontjába" kerüljön.
-                while (statistics[largest_index] * 2 < log2n) { log2n /= 2; our_factor *= 2; }
-                if (our_factor > 1) log2n_help.Text = "(n*log n)/" + our_factor;
+                log2n_factor = 1;   //Az n*log2n-et ennyivel kell osztani, hogy a függvény "középpontjába" kerüljön.
+                while (statistics[largest_index] * 2 < log2n) { log2n /= 2; log2n_factor *= 2; }
+                if (log2n_factor > 1) log2n_help.Text = "(n*log n)/" + log2n_factor;
                 if (log2n > rightExtreme) rightExtreme = log2n;
             }
             // An all-zero choice (the swaps of tournament sort alone) leaves no scale to divide by.
@@ -531,14 +531,14 @@ namespace Rendezesek {
         /// </summary>
         private void EraseCoordSystem() {   //Érdemesebb csak a kirajzolás előtt meghívni.
             Graphics g = Graphics.FromImage(bitmap);
-            Pen graph = new Pen(Color.LightGray);
+            Pen pen = new Pen(Color.LightGray);
             // Every pixel column from 20 px left of the origin to the window edge is painted light
             // gray. Everything right of that point on the bitmap is wiped, including the axes, so
             // DrawCoordSystem must follow.
             for (int i = origo.X - 20; i < this.Size.Width; i++)
-                g.DrawLine(graph, i, 0, i, this.Size.Height);
+                g.DrawLine(pen, i, 0, i, this.Size.Height);
 
-            graph.Dispose();
+            pen.Dispose();
             g.Dispose();
         }
         private void stats_choose_SelectedIndexChanged(object sender, EventArgs e) {
