@@ -516,15 +516,15 @@ namespace Rendezesek
             ElementList.Clear(); //Elemek kiürítése
             Random random = new Random(DateTime.Now.Millisecond);
             //Törtrészre alsó egészrészének generálása
-            int TrueRand = 99 / ElementListDisplay.Count;
+            int step = 99 / ElementListDisplay.Count;
             int last =0;
             for (int i = 0; i < ElementListDisplay.Count; i++)
             {
-                // The bound equals (i+1)*TrueRand - last, so last always stays below
-                // (i+1)*TrueRand. The bound stays above zero and the added value is never
+                // The bound equals (i+1)*step - last, so last always stays below
+                // (i+1)*step. The bound stays above zero and the added value is never
                 // negative, so the row never decreases. With 10 elements, i=0 gives Next(9), which
                 // is 0..8.
-                last += random.Next(TrueRand + ((i * TrueRand) - last));
+                last += random.Next(step + ((i * step) - last));
                 ElementList.Add(last);
                 ElementListDisplay[i].Text = ElementList[i].ToString();
             }
@@ -537,14 +537,14 @@ namespace Rendezesek
             ElementList.Clear();//Elemek kiürítése
             Random random = new Random(DateTime.Now.Millisecond);
             //Törtrészre alsó egészrészének generálása
-            int TrueRand = 99 / ElementListDisplay.Count;
+            int step = 99 / ElementListDisplay.Count;
             int last = 99;
             for (int i = 0; i < ElementListDisplay.Count; i++) 
             {
                 // This mirrors the ascending case. 99 - last is the total drop so far and stays
-                // below (i+1)*TrueRand, so last stays above 99 - count*TrueRand, which is at least
+                // below (i+1)*step, so last stays above 99 - count*step, which is at least
                 // 0. The row never increases.
-                last -= random.Next(TrueRand + ((i * TrueRand) - (99 - last)));
+                last -= random.Next(step + ((i * step) - (99 - last)));
                 ElementList.Add(last);
                 ElementListDisplay[i].Text = ElementList[i].ToString();
             }

@@ -315,10 +315,10 @@ namespace Rendezesek
 
         private void GenerateLabels()
         {
-            int width1 = 1500;
-            int height1 = 50;
+            int treeWidth = 1500;
+            int levelHeight = 50;
             int line = 1;
-            int multy = 1;
+            int level = 1;
             // Number of tree levels is floor(log2 n) + 1. With 15 values that is 4 levels of 1, 2,
             // 4 and 8 labels. With 31 values it is 5 levels, ending with 16 labels.
             for (int i = 0; i < Math.Floor(Math.Log(ElementList.Count, 2)) + 1; i++)
@@ -336,8 +336,8 @@ namespace Rendezesek
                         // line = 2 each part is 375: j = 0 gives 187 and j = 1 gives 562. The
                         // fixed 190 shifts the tree right of the menu, and each level sits 50
                         // pixels lower.
-                        int val = (j * (width1 / (line * 2)) + (j + 1) * (width1 / (line * 2))) / 2;
-                        ElementListDisplay[ElementListDisplay.Count - 1].Location = new Point(val + 190, height1 * multy);
+                        int val = (j * (treeWidth / (line * 2)) + (j + 1) * (treeWidth / (line * 2))) / 2;
+                        ElementListDisplay[ElementListDisplay.Count - 1].Location = new Point(val + 190, levelHeight * level);
                         ElementListDisplay[ElementListDisplay.Count - 1].BorderStyle = BorderStyle.FixedSingle;
                         ElementListDisplay[ElementListDisplay.Count - 1].TextAlign = ContentAlignment.MiddleCenter;
                         ElementListDisplay[ElementListDisplay.Count - 1].Font = new Font(ElementListDisplay[ElementListDisplay.Count - 1].Font.FontFamily, 10, FontStyle.Regular);
@@ -359,7 +359,7 @@ namespace Rendezesek
                     }
                 }
                 line = line * 2;
-                multy++;
+                level++;
             }
 
 
@@ -369,8 +369,8 @@ namespace Rendezesek
 
 
 
-            int width2 = 70;
-            int height2 = ElementListDisplay[ElementListDisplay.Count - 1].Location.Y + 100;
+            int resultX = 70;
+            int resultY = ElementListDisplay[ElementListDisplay.Count - 1].Location.Y + 100;
 
             Size sz = new Size();
             sz.Height = ElementListDisplay[0].Size.Height;
@@ -386,16 +386,16 @@ namespace Rendezesek
             }
 
             // The result row always starts at y = 320, whatever the tree height.
-            height2 = 320;
+            resultY = 320;
 
-            Result_helper.Location = new Point(width2 - 25, height2);
+            Result_helper.Location = new Point(resultX - 25, resultY);
             for (int i = 0; i < ElementList.Count; i++)
             {
                 ResultDisplay.Add(new Label());
                 ResultDisplay[i].AutoSize = false;
                 ResultDisplay[i].Size = sz;
-                ResultDisplay[i].Location = new Point(width2, height2 + 30);
-                width2 += ResultDisplay[i].Size.Width + 1;
+                ResultDisplay[i].Location = new Point(resultX, resultY + 30);
+                resultX += ResultDisplay[i].Size.Width + 1;
                 ResultDisplay[i].TextAlign = ContentAlignment.MiddleCenter;
                 ResultDisplay[i].Font = new Font(ResultDisplay[i].Font.FontFamily, 10, FontStyle.Regular);
                 ResultDisplay[i].BackColor = parent.resultColor;
