@@ -591,11 +591,11 @@ namespace Rendezesek
             if (this.inputNum.Value > this.ElementList.Count)
             {
                 Random rnd = new Random(DateTime.Now.Millisecond);
-                string x = "";
+                string newRow = "";
                 for (int i = 0;i< this.inputLength.Value;i++ )
-                    x += rnd.Next(2).ToString();
+                    newRow += rnd.Next(2).ToString();
 
-                this.ElementList.Add(x);
+                this.ElementList.Add(newRow);
                 
                 for (int i = 0; i < this.inputLength.Value; i++)
                 {
@@ -652,8 +652,8 @@ namespace Rendezesek
                 // Removes the last row. The loop walks the last bit count labels of each list from
                 // the end, so removing by index does not shift the labels still to be removed.
                 this.ElementList.RemoveAt(this.ElementList.Count - 1);
-                int x = this.ElementListDisplay.Count;
-                for (int i = x - 1; i > x - 1 - Convert.ToInt32(this.inputLength.Value); i--)
+                int labelCount = this.ElementListDisplay.Count;
+                for (int i = labelCount - 1; i > labelCount - 1 - Convert.ToInt32(this.inputLength.Value); i--)
                 {
                     this.ElementListDisplay[i].Dispose();
                     this.ElementListDisplay.RemoveAt(i);

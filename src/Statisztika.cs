@@ -431,11 +431,11 @@ namespace Rendezesek {
             for (int i = 1; i < currentSortIndex; i++) statistics.Add(Convert.ToInt32(statistics_labels[i][choice_index].Text));
             int largest_index = FindLargest(statistics);
 
-            long nsquare = Convert.ToInt64(Math.Pow(Convert.ToDouble(n), 2));
+            long nsquare = Convert.ToInt64(Math.Pow(n, 2));
             nsquare_help.Text = "n^2";
             // The logarithm is truncated to an int before multiplying. For n=1000, log2 is about
             // 9.97, which becomes 9, so the line sits at 9000 rather than about 9966.
-            int log2n = n * Convert.ToInt32(Math.Log(Convert.ToDouble(Math.Max(n, 1)), 2));
+            int log2n = n * Convert.ToInt32(Math.Log(Math.Max(n, 1), 2));
             log2n_help.Text = "n*log n";
             // By default the vertical scale is the tallest bar. If n² is larger, it is halved
             // until it is within a factor of two of that bar, and the halved value becomes the
